@@ -111,18 +111,16 @@ public class MainMenuScript : MonoBehaviour
 	}
 	public void onclicksoundof()
 	{
-		// Stores 1 while setting volume to 1, which checkpreferences reads back as muted on the
-		// next load.
-		PlayerPrefs.SetInt("Sound",1);
+		// Stores 0, which checkpreferences reads back as this same audible state on the next load.
+		PlayerPrefs.SetInt("Sound",0);
 		AudioListener.volume = 1;
 		soundon.SetActive(false);
 		soundof.SetActive(true);
 	}
 	public void onclickdownsoundon()
 	{
-		// Stores 0 while setting volume to 0, which checkpreferences reads back as audible on the
-		// next load.
-		PlayerPrefs.SetInt("Sound",0);
+		// Stores 1, which checkpreferences reads back as this same muted state on the next load.
+		PlayerPrefs.SetInt("Sound",1);
 		AudioListener.volume = 0;
 		soundof.SetActive(false);
 		soundon.SetActive(true);
