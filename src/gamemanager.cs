@@ -54,7 +54,6 @@ public class gamemanager : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{ 
-		int currentlevel = PlayerPrefs.GetInt("Level");
 	
 	}
 	
