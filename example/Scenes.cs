@@ -86,7 +86,7 @@ public static class Scenes
 		manager.mytimetext = Make<Text>("mytimetext");
 		manager.level = new GameObject[21];
 		manager.bikeposotion = new Transform[21];
-		for (int i = 0; i < 21; i++)
+		for (int i = 0; i < manager.level.Length; i++)
 		{
 			manager.level[i] = Make("level" + (i + 1), false);
 			manager.bikeposotion[i] = Make("bikeposotion" + (i + 1)).transform;
@@ -96,7 +96,7 @@ public static class Scenes
 		GameObject splash = Make("splash", false);
 		ParticleSystem particles = Make<ParticleSystem>("particles");
 		GameObject[] bikes = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < bikes.Length; i++)
 		{
 			// bike is the inspector's own choice; bike1 to bike3 wait hidden for the Vehicle key.
 			trigerenter bike = Make<trigerenter>(i == 0 ? "bike" : "bike" + i, i == 0);
