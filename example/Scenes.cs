@@ -85,7 +85,7 @@ public static class Scenes
 		manager.mytime = 60;
 		manager.mytimetext = Make<Text>("mytimetext");
 		manager.level = new GameObject[21];
-		manager.bikeposotion = new Transform[21];
+		manager.bikeposotion = new Transform[manager.level.Length];
 		for (int i = 0; i < manager.level.Length; i++)
 		{
 			manager.level[i] = Make("level" + (i + 1), false);
